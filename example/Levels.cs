@@ -108,7 +108,9 @@ public static class Levels {
 		Add<playCasual>("casual").Interface1 = challenge.gameObject;
 		
 		Add<goldBox>("goldBox(Clone)").gameObject.AddComponent<Collider>();
-		Make("obstacleTrigger", Make("obstacle").transform).AddComponent<destroyer>();
+		var trigger = Make("obstacleTrigger", Make("obstacle").transform);
+		trigger.AddComponent<destroyer>();
+		trigger.AddComponent<Collider>();
 		Add<circle>("circle").transform.position = new Vector3(0, .54f, 0);
 		// What the player runs into that comes from prefabs and spawners this code lacks.
 		foreach (var name in new[] { "Cube", "BombBall", "car1e(Clone)", "spl1(Clone)", "Gold" })

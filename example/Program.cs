@@ -12,9 +12,8 @@ while (!Engine.quit && (line = Console.ReadLine()) != null) {
 	var word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 	if (word.Length == 0) continue;
 	switch (word[0] + " " + (word.Length - 1)) {
-	case "wait 1":
-		if (float.TryParse(word[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Engine.Run(seconds);
-		else Console.WriteLine("not a number of seconds: " + word[1]);
+	case "wait 1" when float.TryParse(word[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
+		Engine.Run(seconds);
 		break;
 	case "click 1":
 		if (Find(word[1]) is GameObject clicked) Engine.Send(clicked, "OnMouseDown");

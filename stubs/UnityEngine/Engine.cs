@@ -13,7 +13,7 @@ namespace UnityEngine {
 	/// 0.02 s real time, messages such as a click (OnMouseDown), triggers, the mouse button and touches.
 	/// </summary>
 	public static class Engine {
-		public const float frame = 0.02f; // one frame of real time, and one physics step of game time
+		const float frame = 0.02f; // one frame of real time, and one physics step of game time
 		public static readonly Dictionary<int, Action> levels = new Dictionary<int, Action>();
 		public static List<GameObject> scene = new List<GameObject>();
 		public static readonly Dictionary<string, int> prefs = new Dictionary<string, int>();
@@ -49,7 +49,7 @@ namespace UnityEngine {
 		/// Update, then the coroutines and invokes that are due, then a level load that was asked for.
 		/// </summary>
 		public static void Run(float seconds) {
-			for (int i = 0; i < Math.Round(seconds / frame) && !quit; i++) {
+			for (int i = 0; i < Math.Round(seconds / frame); i++) {
 				double step = frame * Time.timeScale;
 				clock += step;
 				physics += step;
@@ -70,10 +70,15 @@ namespace UnityEngine {
 			Flush();
 		}
 
-		/// <summary>A host action: a and b touch, and each gets OnTriggerEnter with the other's collider.</summary>
+		/// <summary>
+		/// A host action: a and b touch, and each gets OnTriggerEnter with the other's collider; without
+		/// a collider on both, nothing touches.
+		/// </summary>
 		public static void Trigger(GameObject a, GameObject b) {
-			Message(a, "OnTriggerEnter", b.GetComponent<Collider>());
-			Message(b, "OnTriggerEnter", a.GetComponent<Collider>());
+			Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
+			if (ca == null || cb == null) return;
+			Message(a, "OnTriggerEnter", cb);
+			Message(b, "OnTriggerEnter", ca);
 			Flush();
 		}
 
@@ -153,7 +158,7 @@ namespace UnityEngine {
 		public TouchPhase phase;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
 	public static class Random {
 		static System.Random random = new System.Random();
