@@ -137,7 +137,7 @@ public class SpawnManager : MonoBehaviour {
 	void gold(){ 
 		// Values are 0 to 4. Any value that fails its check falls through to the last branch.
 		z = Random.Range(0,5);
-		if(z == 0 && GoldCoinP1.activeInHierarchy==false){
+		if(z == 0 && GoldCoinP12.activeInHierarchy==false){
 					GoldCoinP12.SetActive(true);
 					spwnGold=SpawnPointOne.transform.position;
 					GoldCoinP12.transform.position=spwnGold;
@@ -151,14 +151,14 @@ public class SpawnManager : MonoBehaviour {
 					ActivatedGoldPack = 1;
 					localSplTimer=0f;
 		}
-		else if(z == 2 && GoldCoinP1.activeInHierarchy==false){
+		else if(z == 2 && GoldCoinFull.activeInHierarchy==false){
 					GoldCoinFull.SetActive(true);
 					spwnGold=SpawnPointTwo.transform.position;
 					GoldCoinFull.transform.position=spwnGold;
 					ActivatedGoldPack = 2;
 					localSplTimer=0f;
 		}
-		else if(z ==3 && GoldCoinP1.activeInHierarchy==false){
+		else if(z ==3 && GoldPackageR2l.activeInHierarchy==false){
 					GoldPackageR2l.SetActive(true);
 					spwnGold=SpawnPointFour.transform.position;
 					GoldPackageR2l.transform.position=spwnGold;

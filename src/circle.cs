@@ -10,6 +10,7 @@ public class circle : MonoBehaviour {
 			axis=transform.position.x;
 			axis+=0.0005f*Time.deltaTime;
 			transform.position=new Vector3(axis,.54f,0);
+			yield return null; // one step a frame
 		}
 		// After 3 seconds x returns to the value saved at the start. y stays fixed at .54.
 		yield return new WaitForSeconds(3f);

@@ -40,20 +40,18 @@ public class destroyAll : MonoBehaviour {
 		audio.Play();
 		rem--;
 		RemFire.text=""+rem;
+		PlayerPrefs.SetInt("remFire",rem);
 		desAll=true;
 
-		// Obstacles are cleared only while desAll is true for these 2 seconds. The lowered count
-		// is saved after that.
+		// Obstacles are cleared only while desAll is true for these 2 seconds.
 		yield return new WaitForSeconds(2);
 		desAll=false;
-		PlayerPrefs.SetInt("remFire",rem);
 		}
 	else
 		{
 		audio.clip=OutAmmo;
-
-		}
 		audio.Play();
+		}
 	
 	
 	}

@@ -9,13 +9,14 @@ public class manualMag : MonoBehaviour {
 	
 	public GUIText Rem; // text in the Gaphic user interface
 	int rem;
+	int running; // magnets whose 15 seconds are not over
 	public static bool MagnetEnabled;
 	// Use this for initialization
 	void Awake () {
 		MagnetEnabled = false; // signifies if Magnetic capabilities manually enabled by player
 		rem = PlayerPrefs.GetInt("remMagnet");
 		//is this the first time?
-		if(rem==0){ //then allow it for  one usage
+		if(!PlayerPrefs.HasKey("remMagnet")){ //then allow it for  one usage
 			rem=1;
 		}
 		Rem.text=string.Empty+rem;
@@ -32,11 +33,12 @@ public class manualMag : MonoBehaviour {
 			rem--;
 			Rem.text=string.Empty+rem;
 			MagnetEnabled = true;
+			running++;
 			PlayerPrefs.SetInt("remMagnet",rem); // store the number of magnets remaining
-			// The flag stays on for 15 seconds of scaled time, so a pause stretches it and
-			// speed-up shortens it.
+			// The flag stays on until 15 seconds of scaled time after the last use, so a pause
+			// stretches it and speed-up shortens it.
 			yield return new WaitForSeconds(15f); // magnet availability Time span 
-			MagnetEnabled = false;
+			if(--running==0) MagnetEnabled = false;
 		}
 	}
 }

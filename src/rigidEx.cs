@@ -150,10 +150,10 @@ public class rigidEx : MonoBehaviour {
 			SaveMe.gameObject.SetActive(true);
 		}
 		
-		// Since && binds tighter than ||, the splFactor test applies only to the forklift name.
-		if(co.collider.name == "car1e(Clone)" || co.collider.name == "car2e(Clone)" || co.collider.name == "car3e(Clone)" // when accident occurs
+		// No enemy car crashes the player while the power bolt holds splFactor at 0.
+		if((co.collider.name == "car1e(Clone)" || co.collider.name == "car2e(Clone)" || co.collider.name == "car3e(Clone)" // when accident occurs
 		||co.collider.name == "car4e(Clone)"
-		||co.collider.name == "landrover_01_vehK(Clone)" || co.collider.name == "forkliftK(Clone)" && splFactor == 1){
+		||co.collider.name == "landrover_01_vehK(Clone)" || co.collider.name == "forkliftK(Clone)") && splFactor == 1){
 			MoveObj=false;	
 			audio.clip = Accident;
 			audio.Play();
@@ -179,6 +179,7 @@ public class rigidEx : MonoBehaviour {
 			// excluded.
 			GoldCoinsByPacks = Random.Range(15,30);
 			tempGoldCoin+=GoldCoinsByPacks;
+			GoldCount=tempGoldCoin;
 			tempGoldCoins.text="+"+GoldCoinsByPacks;
 			GoldCoinsByPacks=0;
 			

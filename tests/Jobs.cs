@@ -299,12 +299,12 @@ public class Jobs {
 		Assert.Equal((1, "1"), (PlayerPrefs.GetInt("remFire"), Text("blast")));
 		Engine.touches.Add(new Touch { phase = TouchPhase.Began });
 		Engine.Run(0.02f);
-		Assert.Equal(("blast", "0", true, 1), (Sound("blast"), Text("blast"), destroyAll.desAll, PlayerPrefs.GetInt("remFire")));
-		Engine.Run(2f);
-		Assert.Equal((false, 0), (destroyAll.desAll, PlayerPrefs.GetInt("remFire")));
+		Assert.Equal(("blast", "0", true, 0), (Sound("blast"), Text("blast"), destroyAll.desAll, PlayerPrefs.GetInt("remFire")));
 		Engine.touches.Add(new Touch { phase = TouchPhase.Began });
 		Engine.Run(0.02f);
-		Assert.Equal(("OutAmmo", "0", false), (Sound("blast"), Text("blast"), destroyAll.desAll));
+		Assert.Equal(("OutAmmo", "0", true), (Sound("blast"), Text("blast"), destroyAll.desAll));
+		Engine.Run(2f);
+		Assert.Equal((false, 0), (destroyAll.desAll, PlayerPrefs.GetInt("remFire")));
 	}
 	
 	[Fact]
@@ -369,11 +369,13 @@ public class Jobs {
 		Playing();
 		Engine.Run(0.02f);
 		Send("circle", "negatefifteen");
-		Assert.True(G("circle").transform.position.x >= 0.07f);
+		Assert.InRange(G("circle").transform.position.x, 0f, 0.0001f);
 		Assert.Equal(.54f, G("circle").transform.position.y);
-		Engine.Run(2.9f);
+		Engine.Run(140.1f);
 		Assert.True(G("circle").transform.position.x >= 0.07f);
-		Engine.Run(0.2f);
+		Engine.Run(2.8f);
+		Assert.True(G("circle").transform.position.x >= 0.07f);
+		Engine.Run(0.3f);
 		Assert.Equal(0f, G("circle").transform.position.x);
 	}
 }

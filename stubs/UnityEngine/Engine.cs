@@ -183,6 +183,7 @@ namespace UnityEngine {
 	public static class PlayerPrefs {
 		public static int GetInt(string key) => Engine.prefs.TryGetValue(key, out int value) ? value : 0;
 		public static void SetInt(string key, int value) => Engine.prefs[key] = value;
+		public static bool HasKey(string key) => Engine.prefs.ContainsKey(key);
 		public static void DeleteAll() => Engine.prefs.Clear();
 	}
 
