@@ -19,7 +19,7 @@ public class manualMag : MonoBehaviour {
 		if(!PlayerPrefs.HasKey("remMagnet")){ //then allow it for  one usage
 			rem=1;
 		}
-		Rem.text=string.Empty+rem;
+		Rem.text=""+rem;
 		PlayerPrefs.SetInt("remMagnet",rem); // store the number of Magnets remaining
 	}
 	void Start () {
@@ -31,7 +31,7 @@ public class manualMag : MonoBehaviour {
 		//Is there atleast one Magnet to use, then
 		if(rem>0){
 			rem--;
-			Rem.text=string.Empty+rem;
+			Rem.text=""+rem;
 			MagnetEnabled = true;
 			running++;
 			PlayerPrefs.SetInt("remMagnet",rem); // store the number of magnets remaining
