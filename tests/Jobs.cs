@@ -6,8 +6,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test for each job of the game (../shared/JOBS.md), with the rules it rests on, played through
-/// the example host's levels on the engine stand-in.
+/// One test for each job of the game, with the rules it rests on, played through the example host's
+/// levels on the engine stand-in.
 /// </summary>
 public class Jobs {
 	
